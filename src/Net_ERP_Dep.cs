@@ -138,14 +138,14 @@ namespace ActualizareAplicatii
             try
             {
                 //*.appref* faile se afla in %userprofile%\appdata\roaming\Microsoft\Windows\Start Menu\Programs\FENRINIA\net.ERP
-                string[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Programs) + @"\FENRINIA\net.ERP");
+                string[] files = Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Programs), "FENRINIA", "net.ERP"));
                 byte[] configurationFile = null;
                 string fileTemp = "";
                 string fisConfig = "";
 
                 foreach (string file in files)
                 {
-                    var fisier = file.Substring(file.LastIndexOf(@"\") + 1, file.Length - file.LastIndexOf(@"\") - 1);
+                    var fisier = Path.GetFileName(file);
                     switch (fisier)
                     {
                         case "net.ERP Admin.appref-ms":
