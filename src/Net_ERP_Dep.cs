@@ -194,7 +194,7 @@ namespace ActualizareAplicatii
                             Console.WriteLine("Fisier gasit: " + fisier);
                             break;
                         default:
-                            break;
+                            continue;
                     }
                     //citesc continutul fisierului *.appref*
                     fisConfig = File.ReadAllText(file);

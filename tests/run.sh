@@ -23,8 +23,10 @@ has() { grep -qF -- "$1" <<< "$out"; }
 test_update() {
   start
   for name in "${!apps[@]}"; do shortcut "$name" "http://203.0.113.10:10052/${apps[$name]}/${apps[$name]}.application"; done
+  shortcut Vanzari "http://203.0.113.10:10052/Vanzari/Vanzari.application" # a name the program doesn't know
   echo stale > "$work/tmp/PSR.application"
   run
+  ! has "Actualizare fisier: net.ERP Vanzari.appref-ms" || return 1
   for name in "${!apps[@]}"; do
     has "Fisierul: net.ERP $name.appref-ms contine ip-ul: 203.0.113.10:10052" &&
       has "Fisierul: net.ERP $name.appref-ms a fost actualizat." &&
