@@ -53,8 +53,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("Net_Admin", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("Net_Admin", resourceCulture);
             }
         }
 
@@ -62,8 +61,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("Net_CashFlow", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("Net_CashFlow", resourceCulture);
             }
         }
 
@@ -71,8 +69,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("Net_Finance", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("Net_Finance", resourceCulture);
             }
         }
 
@@ -80,8 +77,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("Net_Imobilizari", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("Net_Imobilizari", resourceCulture);
             }
         }
 
@@ -89,8 +85,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("LORSADEX_Casierie", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("LORSADEX_Casierie", resourceCulture);
             }
         }
 
@@ -98,8 +93,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("LORSADEX_FisaCredit", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("LORSADEX_FisaCredit", resourceCulture);
             }
         }
 
@@ -107,8 +101,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("PSR", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("PSR", resourceCulture);
             }
         }
 
@@ -116,8 +109,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("STK_Admin", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("STK_Admin", resourceCulture);
             }
         }
 
@@ -125,8 +117,7 @@ namespace ActualizareAplicatii
         {
             get
             {
-                object @object = ResourceManager.GetObject("STK_Manager", resourceCulture);
-                return (byte[])@object;
+                return (byte[])ResourceManager.GetObject("STK_Manager", resourceCulture);
             }
         }
     }
